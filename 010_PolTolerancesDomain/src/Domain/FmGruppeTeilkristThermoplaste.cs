@@ -1,6 +1,5 @@
 using System.Collections.Generic;
-using PolTolerances.Language.Properties;
-using static PolTolerances.Domain.CommonMethods;
+using GallaVex.Language.Properties;
 using static PolTolerances.Domain.DomainModelBase;
 using static PolTolerances.Domain.ZuordnungsMethode;
 

@@ -1,5 +1,4 @@
-using PolTolerances.Business;
-using PolTolerances.Language.Properties;
+using GallaVex.Language.Properties;
 using System.Collections.Generic;
 using static PolTolerances.Domain.MethodePunktbewertung;
 using static PolTolerances.Domain.MethodeZuordnungsHilfen;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using PolTolerances.Language.Properties;
+using GallaVex.Language.Properties;
 
 namespace PolTolerances.Domain
 {

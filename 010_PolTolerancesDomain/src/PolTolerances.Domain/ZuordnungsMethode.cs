@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Reflection;
-using PolTolerances.Language.Properties;
+using GallaVex.Language.Properties;
 
 namespace PolTolerances.Domain
 {

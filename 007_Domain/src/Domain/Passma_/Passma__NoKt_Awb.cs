@@ -38,6 +38,7 @@ namespace GallaVex.Domain.Passmaß
             set
             {
                 SetField(ref _transformiertesBezugsteilMaß, value);
+                UpdateTransformierteSpielÜbermaße();
                 OnPropertyChanged("Transformiertes_GrößtSpielOderÜbermaß");
                 OnPropertyChanged("Transformiertes_KleinstSpielOderÜbermaß");
             }
@@ -86,6 +87,7 @@ namespace GallaVex.Domain.Passmaß
             get => _transformiertesFormteilMaß;
             set {
                 SetField(ref _transformiertesFormteilMaß, value);
+                UpdateTransformierteSpielÜbermaße();
                 OnPropertyChanged("Transformiertes_GrößtSpielOderÜbermaß");
                 OnPropertyChanged("Transformiertes_KleinstSpielOderÜbermaß");
             }

@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using GallaVex.Calculations;
 using GallaVex.DataModel;
+using GallaVex.PolTol;
 using GallaVex.Domain.Tuples;
 using GallaVex.Language.Properties;
 using PolTolerances.Definitions;

@@ -1,6 +1,7 @@
 using GallaVex.DataModel;
 using PolTolerances.Definitions;
 using GallaVex.Calculations;
+using GallaVex.PolTol;
 
 namespace GallaVex.Domain.Passmaß
 {
@@ -39,6 +40,7 @@ namespace GallaVex.Domain.Passmaß
             set
             {
                 SetField(ref _transformiertesBezugsteilMaß, value);
+                UpdateTransformierteSpielÜbermaße();
                 OnPropertyChanged(nameof(Transformiertes_GrößtSpielOderÜbermaß));
                 OnPropertyChanged(nameof(Transformiertes_KleinstSpielOderÜbermaß));
             }
@@ -102,6 +104,7 @@ namespace GallaVex.Domain.Passmaß
             set
             {
                 SetField(ref _transformiertesFormteilMaß, value);
+                UpdateTransformierteSpielÜbermaße();
                 OnPropertyChanged(nameof(Transformiertes_GrößtSpielOderÜbermaß));
                 OnPropertyChanged(nameof(Transformiertes_KleinstSpielOderÜbermaß));
             }

@@ -328,6 +328,12 @@ namespace GallaVex.Language.Properties {
             }
         }
         
+        public static string BeruecksichtigungSchwindungsunterschiede {
+            get {
+                return ResourceManager.GetString("BeruecksichtigungSchwindungsunterschiede", resourceCulture);
+            }
+        }
+        
         public static string Beschreibung {
             get {
                 return ResourceManager.GetString("Beschreibung", resourceCulture);
@@ -537,6 +543,18 @@ namespace GallaVex.Language.Properties {
             }
         }
         
+        public static string EinflussSchwAnisotropieKannKompensiertWerden {
+            get {
+                return ResourceManager.GetString("EinflussSchwAnisotropieKannKompensiertWerden", resourceCulture);
+            }
+        }
+        
+        public static string EinflussSchwAnisotropieKannNichtKompensiertWerden {
+            get {
+                return ResourceManager.GetString("EinflussSchwAnisotropieKannNichtKompensiertWerden", resourceCulture);
+            }
+        }
+        
         public static string Eingabe_der_Masze_unter_Abnahmebedingungen_der_Fertigung_ABF_und_Sie_erhalten_die_resultierenden_Maszangaben_unter_den_gewaehlten_Anwendungsbedingungen_AWB {
             get {
                 return ResourceManager.GetString("Eingabe_der_Masze_unter_Abnahmebedingungen_der_Fertigung_ABF_und_Sie_erhalten_die_result" +
@@ -566,6 +584,42 @@ namespace GallaVex.Language.Properties {
         public static string Einstellungen {
             get {
                 return ResourceManager.GetString("Einstellungen", resourceCulture);
+            }
+        }
+        
+        public static string EModul3bis30 {
+            get {
+                return ResourceManager.GetString("EModul3bis30", resourceCulture);
+            }
+        }
+        
+        public static string EModuleGroesserGleich1200 {
+            get {
+                return ResourceManager.GetString("EModuleGroesserGleich1200", resourceCulture);
+            }
+        }
+        
+        public static string EModulGroesser1200 {
+            get {
+                return ResourceManager.GetString("EModulGroesser1200", resourceCulture);
+            }
+        }
+        
+        public static string EModulGroesser30Bis1200 {
+            get {
+                return ResourceManager.GetString("EModulGroesser30Bis1200", resourceCulture);
+            }
+        }
+        
+        public static string EModulKleiner1200 {
+            get {
+                return ResourceManager.GetString("EModulKleiner1200", resourceCulture);
+            }
+        }
+        
+        public static string EModulKleiner3 {
+            get {
+                return ResourceManager.GetString("EModulKleiner3", resourceCulture);
             }
         }
         
@@ -618,6 +672,12 @@ namespace GallaVex.Language.Properties {
             }
         }
         
+        public static string Fertigungsverfahren {
+            get {
+                return ResourceManager.GetString("Fertigungsverfahren", resourceCulture);
+            }
+        }
+        
         public static string Festlegung_Passung_Maßbezugssystem_ABF {
             get {
                 return ResourceManager.GetString("Festlegung_Passung_Maßbezugssystem_ABF", resourceCulture);
@@ -630,9 +690,81 @@ namespace GallaVex.Language.Properties {
             }
         }
         
+        public static string Fliesspressen {
+            get {
+                return ResourceManager.GetString("Fliesspressen", resourceCulture);
+            }
+        }
+        
+        public static string FMasseMitFuellVerstStoffen {
+            get {
+                return ResourceManager.GetString("FMasseMitFuellVerstStoffen", resourceCulture);
+            }
+        }
+        
+        public static string FMasseMitSwAnisotropie {
+            get {
+                return ResourceManager.GetString("FMasseMitSwAnisotropie", resourceCulture);
+            }
+        }
+        
+        public static string FMasseOhneFuellVerstStoffen {
+            get {
+                return ResourceManager.GetString("FMasseOhneFuellVerstStoffen", resourceCulture);
+            }
+        }
+        
+        public static string FMasseOhneSwAnisotropie {
+            get {
+                return ResourceManager.GetString("FMasseOhneSwAnisotropie", resourceCulture);
+            }
+        }
+        
+        public static string FmGruppeAmorpheTP {
+            get {
+                return ResourceManager.GetString("FmGruppeAmorpheTP", resourceCulture);
+            }
+        }
+        
+        public static string FmGruppeDuroplaste {
+            get {
+                return ResourceManager.GetString("FmGruppeDuroplaste", resourceCulture);
+            }
+        }
+        
+        public static string FmGruppeLCP {
+            get {
+                return ResourceManager.GetString("FmGruppeLCP", resourceCulture);
+            }
+        }
+        
+        public static string FmGruppeTeilkristallTp {
+            get {
+                return ResourceManager.GetString("FmGruppeTeilkristallTp", resourceCulture);
+            }
+        }
+        
+        public static string FmGruppeTPE {
+            get {
+                return ResourceManager.GetString("FmGruppeTPE", resourceCulture);
+            }
+        }
+        
         public static string Formmasse {
             get {
                 return ResourceManager.GetString("Formmasse", resourceCulture);
+            }
+        }
+        
+        public static string Formpressen {
+            get {
+                return ResourceManager.GetString("Formpressen", resourceCulture);
+            }
+        }
+        
+        public static string Formstoffsteifigkeit {
+            get {
+                return ResourceManager.GetString("Formstoffsteifigkeit", resourceCulture);
             }
         }
         
@@ -697,6 +829,18 @@ namespace GallaVex.Language.Properties {
             }
         }
         
+        public static string GeomUndVerfahrensBedUnterschiedeGroesser10 {
+            get {
+                return ResourceManager.GetString("GeomUndVerfahrensBedUnterschiedeGroesser10", resourceCulture);
+            }
+        }
+        
+        public static string GeomUndVerfahrensBedUnterschiedeKleiner10 {
+            get {
+                return ResourceManager.GetString("GeomUndVerfahrensBedUnterschiedeKleiner10", resourceCulture);
+            }
+        }
+        
         public static string gewaehlte_Anwendungsbedingung_des_FormTeiles {
             get {
                 return ResourceManager.GetString("gewaehlte_Anwendungsbedingung_des_FormTeiles", resourceCulture);
@@ -724,6 +868,24 @@ namespace GallaVex.Language.Properties {
         public static string Größtübermaß {
             get {
                 return ResourceManager.GetString("Größtübermaß", resourceCulture);
+            }
+        }
+        
+        public static string HaerteShoreA50bis90 {
+            get {
+                return ResourceManager.GetString("HaerteShoreA50bis90", resourceCulture);
+            }
+        }
+        
+        public static string HaerteShoreAKleiner50 {
+            get {
+                return ResourceManager.GetString("HaerteShoreAKleiner50", resourceCulture);
+            }
+        }
+        
+        public static string HaerteShoreDGroesser35 {
+            get {
+                return ResourceManager.GetString("HaerteShoreDGroesser35", resourceCulture);
             }
         }
         
@@ -785,6 +947,12 @@ namespace GallaVex.Language.Properties {
         public static string immer_vereinbarungspflichtig {
             get {
                 return ResourceManager.GetString("immer vereinbarungspflichtig", resourceCulture);
+            }
+        }
+        
+        public static string In_der_DEMO_Version_werden_nur_Mittenmaße_im_Bereich_von_5___55_mm_unterstützt_ {
+            get {
+                return ResourceManager.GetString("In der DEMO-Version werden nur Mittenmaße im Bereich von 5 - 55 mm unterstützt.", resourceCulture);
             }
         }
         
@@ -929,6 +1097,30 @@ namespace GallaVex.Language.Properties {
         public static string Logging {
             get {
                 return ResourceManager.GetString("Logging", resourceCulture);
+            }
+        }
+        
+        public static string MaxVSchwindungGroesser0Komma5Prozent {
+            get {
+                return ResourceManager.GetString("MaxVSchwindungGroesser0Komma5Prozent", resourceCulture);
+            }
+        }
+        
+        public static string MaxVSchwindungGroesserGleich0Komma5Prozent {
+            get {
+                return ResourceManager.GetString("MaxVSchwindungGroesserGleich0Komma5Prozent", resourceCulture);
+            }
+        }
+        
+        public static string MaxVSchwindungKleiner0Komma5Prozent {
+            get {
+                return ResourceManager.GetString("MaxVSchwindungKleiner0Komma5Prozent", resourceCulture);
+            }
+        }
+        
+        public static string MaxVSchwindungKleinerGleich0Komma5Prozent {
+            get {
+                return ResourceManager.GetString("MaxVSchwindungKleinerGleich0Komma5Prozent", resourceCulture);
             }
         }
         
@@ -1408,6 +1600,12 @@ namespace GallaVex.Language.Properties {
             }
         }
         
+        public static string Punktbewertung {
+            get {
+                return ResourceManager.GetString("Punktbewertung", resourceCulture);
+            }
+        }
+        
         public static string Quellung {
             get {
                 return ResourceManager.GetString("Quellung", resourceCulture);
@@ -1483,6 +1681,78 @@ namespace GallaVex.Language.Properties {
         public static string Richtung_der_Transformation {
             get {
                 return ResourceManager.GetString("Richtung_der_Transformation", resourceCulture);
+            }
+        }
+        
+        public static string Rotationsformen {
+            get {
+                return ResourceManager.GetString("Rotationsformen", resourceCulture);
+            }
+        }
+        
+        public static string SchwindAnisotropieNichtNennenswert {
+            get {
+                return ResourceManager.GetString("SchwindAnisotropieNichtNennenswert", resourceCulture);
+            }
+        }
+        
+        public static string SchwUnterschiedeCa10Prozent {
+            get {
+                return ResourceManager.GetString("SchwUnterschiedeCa10Prozent", resourceCulture);
+            }
+        }
+        
+        public static string SchwUnterschiedeCa20Prozent {
+            get {
+                return ResourceManager.GetString("SchwUnterschiedeCa20Prozent", resourceCulture);
+            }
+        }
+        
+        public static string SchwUnterschiedeGroesserGleich30Prozent {
+            get {
+                return ResourceManager.GetString("SchwUnterschiedeGroesserGleich30Prozent", resourceCulture);
+            }
+        }
+        
+        public static string ShoreHaerte_DP {
+            get {
+                return ResourceManager.GetString("ShoreHaerte_DP", resourceCulture);
+            }
+        }
+        
+        public static string Spritzgiessen {
+            get {
+                return ResourceManager.GetString("Spritzgiessen", resourceCulture);
+            }
+        }
+        
+        public static string Spritzpressen {
+            get {
+                return ResourceManager.GetString("Spritzpressen", resourceCulture);
+            }
+        }
+        
+        public static string Spritzprägen {
+            get {
+                return ResourceManager.GetString("Spritzprägen", resourceCulture);
+            }
+        }
+        
+        public static string SWUnterschiedeBedingtGenauKleiner20Prozent {
+            get {
+                return ResourceManager.GetString("SWUnterschiedeBedingtGenauKleiner20Prozent", resourceCulture);
+            }
+        }
+        
+        public static string SWUnterschiedeGenauKleiner10Prozent {
+            get {
+                return ResourceManager.GetString("SWUnterschiedeGenauKleiner10Prozent", resourceCulture);
+            }
+        }
+        
+        public static string SWUnterschiedeUngenauGroesser20Prozent {
+            get {
+                return ResourceManager.GetString("SWUnterschiedeUngenauGroesser20Prozent", resourceCulture);
             }
         }
         
@@ -1660,6 +1930,72 @@ namespace GallaVex.Language.Properties {
         public static string TypDerMassverschiebung {
             get {
                 return ResourceManager.GetString("TypDerMassverschiebung", resourceCulture);
+            }
+        }
+        
+        public static string VerarbeitungsSchwindung {
+            get {
+                return ResourceManager.GetString("VerarbeitungsSchwindung", resourceCulture);
+            }
+        }
+        
+        public static string VSchwindung1Bis2Prozent {
+            get {
+                return ResourceManager.GetString("VSchwindung1Bis2Prozent", resourceCulture);
+            }
+        }
+        
+        public static string VSchwindungGroesser0Komma5Prozent {
+            get {
+                return ResourceManager.GetString("VSchwindungGroesser0Komma5Prozent", resourceCulture);
+            }
+        }
+        
+        public static string VSchwindungGroesser0Komma5ProzentMitUnterscheidenGroesser10Prozent {
+            get {
+                return ResourceManager.GetString("VSchwindungGroesser0Komma5ProzentMitUnterscheidenGroesser10Prozent", resourceCulture);
+            }
+        }
+        
+        public static string VSchwindungGroesser0Komma5ProzentMitUnterscheidenMax10Prozent {
+            get {
+                return ResourceManager.GetString("VSchwindungGroesser0Komma5ProzentMitUnterscheidenMax10Prozent", resourceCulture);
+            }
+        }
+        
+        public static string VSchwindungGroesser1Komma5Prozent {
+            get {
+                return ResourceManager.GetString("VSchwindungGroesser1Komma5Prozent", resourceCulture);
+            }
+        }
+        
+        public static string VSchwindungGroesser2Prozent {
+            get {
+                return ResourceManager.GetString("VSchwindungGroesser2Prozent", resourceCulture);
+            }
+        }
+        
+        public static string VSchwindungKleiner0Komma5Prozent {
+            get {
+                return ResourceManager.GetString("VSchwindungKleiner0Komma5Prozent", resourceCulture);
+            }
+        }
+        
+        public static string VSchwindungKleiner1Komma5Prozent {
+            get {
+                return ResourceManager.GetString("VSchwindungKleiner1Komma5Prozent", resourceCulture);
+            }
+        }
+        
+        public static string VSchwindungKleiner1Prozent {
+            get {
+                return ResourceManager.GetString("VSchwindungKleiner1Prozent", resourceCulture);
+            }
+        }
+        
+        public static string Zuordnungshilfen {
+            get {
+                return ResourceManager.GetString("Zuordnungshilfen", resourceCulture);
             }
         }
         

@@ -112,7 +112,7 @@ namespace PolTolerances.Shared.Logic
                 p1 = p2 = p3 = p4 = null;
 
                 if (paramsPunktbewertung != null && paramsPunktbewertung.TypeOfFertigungsverfahren.HasValue &&
-                    paramsPunktbewertung.TypeOfFertigungsverfahren == ZuordnungsMethode.EFertigungsVerfahren.RapidPrototyping)
+                    paramsPunktbewertung.TypeOfFertigungsverfahren == ZuordnungsMethode.EFertigungsVerfahren.Rotationsformen)
                     return 9;
 
                 if (paramsPunktbewertung == null ||
@@ -125,11 +125,11 @@ namespace PolTolerances.Shared.Logic
                 gesamtPunktzahl = 0; p1 = null;
                 switch (paramsPunktbewertung.TypeOfFertigungsverfahren)
                 {
-                    case ZuordnungsMethode.EFertigungsVerfahren.Giessen:
+                    case ZuordnungsMethode.EFertigungsVerfahren.Spritzpraegen:
                         gesamtPunktzahl += 1; p1 = 1;
                         break;
 
-                    case ZuordnungsMethode.EFertigungsVerfahren.Presssintern:
+                    case ZuordnungsMethode.EFertigungsVerfahren.Spritzpressen:
                         gesamtPunktzahl += 1; p1 = 1;
                         break;
 
@@ -137,11 +137,11 @@ namespace PolTolerances.Shared.Logic
                         gesamtPunktzahl += 1; p1 = 1;
                         break;
 
-                    case ZuordnungsMethode.EFertigungsVerfahren.UrUmformen:
+                    case ZuordnungsMethode.EFertigungsVerfahren.Formpressen:
                         gesamtPunktzahl += 2; p1 = 2;
                         break;
 
-                    case ZuordnungsMethode.EFertigungsVerfahren.WerkzeugloseUmformung:
+                    case ZuordnungsMethode.EFertigungsVerfahren.Fliesspressen:
                         gesamtPunktzahl += 2; p1 = 2;
                         break;
                 }
@@ -149,19 +149,19 @@ namespace PolTolerances.Shared.Logic
                 p2 = null;
                 switch (paramsPunktbewertung.TypeOfFormstoffSteifigkeit)
                 {
-                    case MethodePunktbewertung.EFormstoffSteifigkeit.Flex:
+                    case MethodePunktbewertung.EFormstoffSteifigkeit.EModulGroesser1200:
                         gesamtPunktzahl += 1; p2 = 1;
                         break;
 
-                    case MethodePunktbewertung.EFormstoffSteifigkeit.Weichelastisch:
+                    case MethodePunktbewertung.EFormstoffSteifigkeit.EModulGroesser30Bis1200:
                         gesamtPunktzahl += 2; p2 = 2;
                         break;
 
-                    case MethodePunktbewertung.EFormstoffSteifigkeit.Mittelhart:
+                    case MethodePunktbewertung.EFormstoffSteifigkeit.EModul3bis30:
                         gesamtPunktzahl += 3; p2 = 3;
                         break;
 
-                    case MethodePunktbewertung.EFormstoffSteifigkeit.Hart:
+                    case MethodePunktbewertung.EFormstoffSteifigkeit.EModulKleiner3:
                         gesamtPunktzahl += 4; p2 = 4;
                         break;
                 }
@@ -169,19 +169,19 @@ namespace PolTolerances.Shared.Logic
                 p3 = null;
                 switch (paramsPunktbewertung.TypeOfVerarbeitungsSchwindung)
                 {
-                    case MethodePunktbewertung.EVerarbeitungsSchwindung.Gering:
+                    case MethodePunktbewertung.EVerarbeitungsSchwindung.Kleiner0Komma5Prozent:
                         gesamtPunktzahl += 0; p3 = 0;
                         break;
 
-                    case MethodePunktbewertung.EVerarbeitungsSchwindung.Bis_Zu_2:
+                    case MethodePunktbewertung.EVerarbeitungsSchwindung.Von0Komma5Bis1Prozent:
                         gesamtPunktzahl += 1; p3 = 1;
                         break;
 
-                    case MethodePunktbewertung.EVerarbeitungsSchwindung.Bis_Zu_5:
+                    case MethodePunktbewertung.EVerarbeitungsSchwindung.Von1Bis2Prozent:
                         gesamtPunktzahl += 2; p3 = 2;
                         break;
 
-                    case MethodePunktbewertung.EVerarbeitungsSchwindung.Ueber_5:
+                    case MethodePunktbewertung.EVerarbeitungsSchwindung.Groesser2Prozent:
                         gesamtPunktzahl += 3; p3 = 3;
                         break;
                 }
@@ -189,15 +189,15 @@ namespace PolTolerances.Shared.Logic
                 p4 = null;
                 switch (paramsPunktbewertung.TypeOfSchwindungsUnterschiede)
                 {
-                    case MethodePunktbewertung.ESchwindungsUnterschiede.Gering:
+                    case MethodePunktbewertung.ESchwindungsUnterschiede.AbweichungKleinerGleich10Prozent:
                         gesamtPunktzahl += 1; p4 = 1;
                         break;
 
-                    case MethodePunktbewertung.ESchwindungsUnterschiede.Gross:
+                    case MethodePunktbewertung.ESchwindungsUnterschiede.AbweichungKleinerGleich20Prozent:
                         gesamtPunktzahl += 2; p4 = 2;
                         break;
 
-                    case MethodePunktbewertung.ESchwindungsUnterschiede.SehrGross:
+                    case MethodePunktbewertung.ESchwindungsUnterschiede.AbweichungGroesser20Prozent:
                         gesamtPunktzahl += 3; p4 = 3;
                         break;
                 }

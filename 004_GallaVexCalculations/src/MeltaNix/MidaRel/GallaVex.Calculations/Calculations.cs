@@ -107,7 +107,7 @@ namespace GallaVex.Calculations {
                 größtSpielOderÜbermaß == null) return false;
 
             if (bezugsteilMaßIsDasUmschließendeMaß) {
-                kleinstMaß = bezugsTeilMaß.Mittenmaß.Value - bezugsTeilMaß.Abmaß.Value - größtSpielOderÜbermaß.Value;
+                kleinstMaß = bezugsTeilMaß.Mittenmaß.Value + bezugsTeilMaß.Abmaß.Value - größtSpielOderÜbermaß.Value;
                 größtMaß = bezugsTeilMaß.Mittenmaß.Value - bezugsTeilMaß.Abmaß.Value - kleinstSpielOderÜbermaß.Value;
             } else {
                 kleinstMaß = bezugsTeilMaß.Mittenmaß.Value + bezugsTeilMaß.Abmaß.Value + kleinstSpielOderÜbermaß.Value;

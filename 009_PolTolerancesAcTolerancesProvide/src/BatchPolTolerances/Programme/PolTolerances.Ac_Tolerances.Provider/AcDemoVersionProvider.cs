@@ -1,4 +1,4 @@
-using PolTolerances.Language.Properties;
+using GallaVex.Language.Properties;
 
 namespace GallaVex.Provider
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using PolTolerances.Definitions;
-using static PolTolerances.Definitions.ZuordnungsMethode;
+using static PolTolerances.Domain.ZuordnungsMethode;
+using Language = GallaVex.Language;
 
 namespace PolTolerances.Domain
 {
@@ -64,7 +65,7 @@ namespace PolTolerances.Domain
             switch (_fertigungsVerfahren)
             {
                 case EFertigungsVerfahren.Spritzgiessen:
-                case EFertigungsVerfahren.Extrudieren:
+                case EFertigungsVerfahren.Spritzpraegen:
                     return (int?)1;
             }
 

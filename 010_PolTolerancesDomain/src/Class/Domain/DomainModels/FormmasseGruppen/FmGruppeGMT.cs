@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using PolTolerances.Definitions;
-using static PolTolerances.Definitions.ZuordnungsMethode;
+using static PolTolerances.Domain.ZuordnungsMethode;
+using Language = GallaVex.Language;
 
 namespace PolTolerances.Domain
 {

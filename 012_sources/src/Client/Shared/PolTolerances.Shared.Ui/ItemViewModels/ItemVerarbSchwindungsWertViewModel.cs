@@ -1,7 +1,7 @@
 using Telvibex.MVVM;
 using PolTolerances.DataModel.Core;
 using PolTolerances.Domain;
-using PolTolerances.Language.Properties;
+using GallaVex.Language.Properties;
 using PolTolerances.Shared.Domain;
 using PolTolerances.Shared.Ui.ViewModels.Zuordnungshilfe;
 using System.Linq;

@@ -1,7 +1,7 @@
 using Telvibex.MVVM;
 using PolTolerances.DataModel.Core;
 using PolTolerances.Domain;
-using PolTolerances.Language.Properties;
+using GallaVex.Language.Properties;
 using PolTolerances.Shared.Domain;
 using PolTolerances.Shared.Ui.ViewModels.Zuordnungshilfe;
 
@@ -31,20 +31,20 @@ namespace PolTolerances.Shared.Ui.Provider
         {
             if (_fullVersion == false)
             {
-                if (punktBewertung.TypeOfFertigungsverfahren == ZuordnungsMethode.EFertigungsVerfahren.VERFAHREN_4 ||
-                punktBewertung.TypeOfFertigungsverfahren == ZuordnungsMethode.EFertigungsVerfahren.VERFAHREN_3 || punktBewertung.TypeOfFertigungsverfahren == ZuordnungsMethode.EFertigungsVerfahren.VERFAHREN_2)
+                if (punktBewertung.TypeOfFertigungsverfahren == ZuordnungsMethode.EFertigungsVerfahren.Formpressen ||
+                punktBewertung.TypeOfFertigungsverfahren == ZuordnungsMethode.EFertigungsVerfahren.Spritzpressen || punktBewertung.TypeOfFertigungsverfahren == ZuordnungsMethode.EFertigungsVerfahren.Spritzpraegen)
                 {
                     punktBewertung.TypeOfFertigungsverfahren = default(ZuordnungsMethode.EFertigungsVerfahren?);
                 }
 
-                if (punktBewertung.TypeOfFormstoffSteifigkeit == MethodePunktbewertung.EFormstoffSteifigkeit.KLEINER_GLEICH_1200
-                    || punktBewertung.TypeOfFormstoffSteifigkeit == MethodePunktbewertung.EFormstoffSteifigkeit.MATERIALGRUPPE_WT)
+                if (punktBewertung.TypeOfFormstoffSteifigkeit == MethodePunktbewertung.EFormstoffSteifigkeit.EModulGroesser30Bis1200
+                    || punktBewertung.TypeOfFormstoffSteifigkeit == MethodePunktbewertung.EFormstoffSteifigkeit.EModul3bis30)
                 {
                     punktBewertung.TypeOfFormstoffSteifigkeit = default(MethodePunktbewertung.EFormstoffSteifigkeit?);
                 }
 
-                if (punktBewertung.RangeOfVerarbeitungsSchwindung == MethodePunktbewertung.EVerarbeitungsSchwindung.VON_0_BIS_KLEINER_O_KOMMA_5
-                    || punktBewertung.RangeOfVerarbeitungsSchwindung == MethodePunktbewertung.EVerarbeitungsSchwindung.VON_1PROZENT_BIS_KLEINER_GLEICH_1_KOMMA_STRICH_PROZENT)
+                if (punktBewertung.RangeOfVerarbeitungsSchwindung == MethodePunktbewertung.EVerarbeitungsSchwindung.Kleiner0Komma5Prozent
+                    || punktBewertung.RangeOfVerarbeitungsSchwindung == MethodePunktbewertung.EVerarbeitungsSchwindung.Von1Bis2Prozent)
                 {
                     punktBewertung.RangeOfVerarbeitungsSchwindung = default(MethodePunktbewertung.EVerarbeitungsSchwindung?);
                 }
@@ -56,9 +56,9 @@ namespace PolTolerances.Shared.Ui.Provider
         {
             if (_fullVersion == false)
             {
-                if ((formmasseGruppe.TypeOfFormmasseGruppe == MethodeZuordnungsHilfen.EFormmasseGruppe.TEILKRISTALLINE_THERMOPLASTE_MIT_FUELL_VERSTAERKUNGSSTOFFE) ||
-                    (formmasseGruppe.TypeOfFormmasseGruppe == MethodeZuordnungsHilfen.EFormmasseGruppe.TEILKRISTALLINE_THERMOPLASTE_OHNE_FUELL_VERSTAERKUNGSSTOFFE) ||
-                    (formmasseGruppe.TypeOfFormmasseGruppe == MethodeZuordnungsHilfen.EFormmasseGruppe.WEICHELASTISCHE_THERMOPLASTE_ODER_THERMOPLASTISCHE_ELASTOMERE)
+                if ((formmasseGruppe.TypeOfFormmasseGruppe == MethodeZuordnungsHilfen.EFormmasseGruppe.TeilkristallineThermoplaste) ||
+                    (formmasseGruppe.TypeOfFormmasseGruppe == MethodeZuordnungsHilfen.EFormmasseGruppe.TeilkristallineThermoplaste) ||
+                    (formmasseGruppe.TypeOfFormmasseGruppe == MethodeZuordnungsHilfen.EFormmasseGruppe.WeichelastischeTpUndTpe)
                     )
                 {
                     formmasseGruppe = null;

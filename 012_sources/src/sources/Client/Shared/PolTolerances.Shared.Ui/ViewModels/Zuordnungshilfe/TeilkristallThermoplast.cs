@@ -1,5 +1,5 @@
 using PolTolerances.Domain;
-using PolTolerances.Language.Properties;
+using GallaVex.Language.Properties;
 
 
 

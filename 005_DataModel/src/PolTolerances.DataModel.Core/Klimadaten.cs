@@ -1,0 +1,7 @@
+namespace PolTolerances.DataModel.Core
+{
+    public class Klimadaten
+    {
+        public string Bezeichnung { get; set; }
+    }
+}

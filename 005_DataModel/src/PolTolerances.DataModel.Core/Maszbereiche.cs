@@ -1,0 +1,7 @@
+namespace PolTolerances.DataModel.Core
+{
+    public class Maszbereiche
+    {
+        public string Designation { get; set; }
+    }
+}

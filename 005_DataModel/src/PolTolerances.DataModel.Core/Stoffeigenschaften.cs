@@ -1,0 +1,7 @@
+namespace PolTolerances.DataModel.Core
+{
+    public class Stoffeigenschaften
+    {
+        public string Key { get; set; }
+    }
+}

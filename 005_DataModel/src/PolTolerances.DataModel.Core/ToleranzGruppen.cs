@@ -1,0 +1,7 @@
+namespace PolTolerances.DataModel.Core
+{
+    public class ToleranzGruppen
+    {
+        public string Designation { get; set; }
+    }
+}

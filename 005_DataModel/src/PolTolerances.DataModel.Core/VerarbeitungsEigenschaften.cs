@@ -1,0 +1,7 @@
+namespace PolTolerances.DataModel.Core
+{
+    public class VerarbeitungsEigenschaften
+    {
+        public Fertigungsverfahren Fertigungsverfahren { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace PolTolerances.Definitions
+{
+    public enum EKeyStammdaten
+    {
+        Klimadaten
+    }
+
+    public enum EValueAttributeStammdaten
+    {
+        ColorTable
+    }
+}

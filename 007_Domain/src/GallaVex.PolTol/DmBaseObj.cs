@@ -1,29 +1,11 @@
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Runtime.CompilerServices;
 using GallaVex.Language.Properties;
 using PolTolerances.Definitions;
+using PolTolerances.Domain;
 
 namespace GallaVex.PolTol
 {
-    public abstract class DmBaseObj : INotifyPropertyChanged
+    public abstract class DmBaseObj : DomainModelBase
     {
-        public event PropertyChangedEventHandler PropertyChanged;
-
-        protected void OnPropertyChanged(string propertyName)
-        {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
-        }
-
-        protected bool SetField<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
-        {
-            if (EqualityComparer<T>.Default.Equals(field, value)) return false;
-
-            field = value;
-            OnPropertyChanged(propertyName);
-            return true;
-        }
-
         /// <summary>
         /// Liefert die Angabe eines tolerierten Maßes als Text: "Mittenmaß ± Abmaß", fett als **…**, auf Wunsch mit dem Maßbezugssystem.
         /// </summary>

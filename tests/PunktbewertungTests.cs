@@ -19,13 +19,15 @@ namespace PolTolerances.Tests
                 TypeOfSchwindungsUnterschiede = unterschiede,
             };
 
-        private static int? ToleranzGruppe(MethodePunktbewertung m) => DinIso20457.GetToleranzGruppe(new ParamsPunktbewertung
+        private static ParamsPunktbewertung Params(MethodePunktbewertung m) => new ParamsPunktbewertung
         {
             TypeOfFertigungsverfahren = m.TypeOfFertigungsverfahren,
             TypeOfFormstoffSteifigkeit = m.TypeOfFormstoffSteifigkeit,
             TypeOfVerarbeitungsSchwindung = m.RangeOfVerarbeitungsSchwindung,
             TypeOfSchwindungsUnterschiede = m.TypeOfSchwindungsUnterschiede,
-        }, out _, out _, out _, out _);
+        };
+
+        private static int? ToleranzGruppe(MethodePunktbewertung m) => DinIso20457.GetToleranzGruppe(Params(m), out _, out _, out _, out _);
 
         [Fact]
         public void Punktbewertung_SumOfFourPointsIsTheToleranzGruppe()
@@ -39,13 +41,7 @@ namespace PolTolerances.Tests
             Assert.Equal(new int?[] { 1, 2, 1, 2 }, new[] { bewertung.BewertungFertigungsverfahren(), bewertung.BewertungDerFormstoffSteifigkeit(),
                                                            bewertung.BewertungRechenwertVerarbeitungsSchwindung(), bewertung.BewertungSchwindungsunterschiede() });
 
-            Assert.Equal(6, DinIso20457.GetToleranzGruppe(new ParamsPunktbewertung
-            {
-                TypeOfFertigungsverfahren = EFertigungsVerfahren.Spritzgiessen,
-                TypeOfFormstoffSteifigkeit = EFormstoffSteifigkeit.EModulGroesser30Bis1200,
-                TypeOfVerarbeitungsSchwindung = EVerarbeitungsSchwindung.Von0Komma5Bis1Prozent,
-                TypeOfSchwindungsUnterschiede = ESchwindungsUnterschiede.AbweichungKleinerGleich20Prozent,
-            }, out var q1, out var q2, out var q3, out var q4));
+            Assert.Equal(6, DinIso20457.GetToleranzGruppe(Params(bewertung), out var q1, out var q2, out var q3, out var q4));
             Assert.Equal(new int?[] { 1, 2, 1, 2 }, new[] { q1, q2, q3, q4 });
         }
 

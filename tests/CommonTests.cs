@@ -14,7 +14,8 @@ namespace PolTolerances.Tests
         public void CommonCalculations_RoundConvertAndTrend()
         {
             Assert.Equal(1200, Mathematic.Round((int?)1234, 100));
-            Assert.Equal(1200L, Mathematic.Round((long?)1299, 100));
+            Assert.Equal(20, Mathematic.Round((int?)17, 10));
+            Assert.Equal(1300L, Mathematic.Round((long?)1250, 100));
             Assert.Equal(1.23, Mathematic.Round((double?)1.23456, 2));
             Assert.Null(Mathematic.Round((int?)null, 100));
             Assert.Equal(2.0, PressureUnits.NproM2_To_NproMM2(2000000.0));

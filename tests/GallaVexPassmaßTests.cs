@@ -44,6 +44,11 @@ namespace PolTolerances.Tests
             Assert.Equal(0.09, passmaß.DmResultMaßFormteil.Abmaß.Value, 9);
             Assert.Equal(0.16, passmaß.BezugsTeilMittleresSpielOderÜbermaß.Value, 9);
 
+            // Bezugsteil ist die Welle 12 ± 0,05: Bohrung 12,07 ... 12,25
+            passmaß.BezugsTeilIstDasUmschließendeTeil = false;
+            Assert.Equal(12.16, passmaß.DmResultMaßFormteil.Mittenmaß.Value, 9);
+            passmaß.BezugsTeilIstDasUmschließendeTeil = true;
+
             passmaß.IsSpielPassung = false;
             Assert.Equal(12.16, passmaß.DmResultMaßFormteil.Mittenmaß.Value, 9);
         }

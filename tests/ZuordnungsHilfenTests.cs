@@ -143,6 +143,7 @@ namespace PolTolerances.Tests
             Assert.Equal("EntscheidungSchwAnisotropie", Assert.Single(duro.OffeneAufgaben()).Kurzbeschreibung);
             duro.SchwindungsUnterschiedeBeGroesser0Komma5Prozent = EDuroplasteSchwindungUnterschiede.Ca20Prozent;
             Assert.Empty(duro.OffeneAufgaben());
+            Assert.Empty(new FmGruppeGMT { FertigungsVerfahren = EFertigungsVerfahren.Formpressen, VerarbeitungsSchwindungKleiner0Komma5Prozent = true }.OffeneAufgaben());
 
             var weich = new FmGruppeWeichelastischeTpUndTpe { Haerte = EHaerte.ShoreA50Bis90, IsVerarbeitungsSchwindungGroesserGleich1Komma5Prozent = true };
             Assert.Empty(weich.OffeneAufgaben());

@@ -12,7 +12,7 @@ namespace Telvibex.Common.Calculations
             double multiplier = 1.0;
 
             int? reference = (int?)(multiplier * value);
-            int? roundedNumber = (int?)((double?)reference / (double)factor);
+            int? roundedNumber = (int?)Math.Round((double)reference / (double)factor, MidpointRounding.AwayFromZero);
             var result = roundedNumber * i;
 
             return result;
@@ -31,7 +31,7 @@ namespace Telvibex.Common.Calculations
             double multiplier = 1.0;
 
             double? reference = multiplier * value;
-            long? roundedNumber = (long?)(reference / (double)factor);
+            long? roundedNumber = (long?)Math.Round((double)reference / (double)factor, MidpointRounding.AwayFromZero);
             var result = roundedNumber * i;
 
             return result;

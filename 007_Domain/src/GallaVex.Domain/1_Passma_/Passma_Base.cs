@@ -167,6 +167,8 @@ namespace GallaVex.Domain.Passmaß
                 _passung.PassungBezugsteilMaßIstUmschliessendesMaß = value;
                 OnPropertyChanged(nameof(BezugsTeilIstDasUmschließendeTeil));
                 OnPropertyChanged(nameof(PassungsSystem));
+                Calc_SpielOderÜbermaß_UpdateResultMaß();
+                OnPropertyChanged(nameof(DmResultMaßFormteil));
             }
         }
 

@@ -125,7 +125,7 @@ namespace PolTolerances.Domain
 
             if (_verarbeitungsSchwindungKleiner0Komma5Prozent == null)
                 result.Add(new Aufgabe() { Kurzbeschreibung = "EntscheidungVerarbSchwindung", Beschreibung = "DescEntscheidungVerarbSchwindung" });
-            else if (_schwindungsAnisotropieKannKompensiertWerden == null)
+            else if (_verarbeitungsSchwindungKleiner0Komma5Prozent == false && _schwindungsAnisotropieKannKompensiertWerden == null)
                 result.Add(new Aufgabe() { Kurzbeschreibung = "...", Beschreibung = "..." });
 
             return result;

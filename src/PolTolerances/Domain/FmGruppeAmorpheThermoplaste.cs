@@ -54,7 +54,7 @@ namespace PolTolerances.Domain
 
         public override int? BewertungDerFormstoffSteifigkeit()
         {
-            return (int?)1;
+            return 1;
         }
 
         public override int? BewertungFertigungsverfahren()
@@ -66,7 +66,7 @@ namespace PolTolerances.Domain
             {
                 case EFertigungsVerfahren.Spritzgiessen:
                 case EFertigungsVerfahren.Spritzpraegen:
-                    return (int?)1;
+                    return 1;
             }
 
             return null;
@@ -84,11 +84,11 @@ namespace PolTolerances.Domain
                 switch (_schwindungsAnisotropieBereich)
                 {
                     case ESchwindungsAnisotropieBereich.OhneKleiner0Komma5Prozent:
-                        return (int?)0;
+                        return 0;
                     case ESchwindungsAnisotropieBereich.OhneGroesser0Komma5ProzentMax10Prozent:
-                        return (int?)1;
+                        return 1;
                     case ESchwindungsAnisotropieBereich.OhneGroesser0Komma5ProzentGroesser10Prozent:
-                        return (int?)1;
+                        return 1;
                 }
             }
             else if (_schwindungsAnisotropieGruppe == ESchwindungsAnisotropieGruppe.Mit)
@@ -96,9 +96,9 @@ namespace PolTolerances.Domain
                 switch (_schwindungsAnisotropieBereich)
                 {
                     case ESchwindungsAnisotropieBereich.MitKleiner0Komma5Prozent:
-                        return (int?)0;
+                        return 0;
                     case ESchwindungsAnisotropieBereich.MitGroesserGleich0Komma5Prozent:
-                        return (int?)1;
+                        return 1;
                 }
             }
 
@@ -117,11 +117,11 @@ namespace PolTolerances.Domain
                 switch (_schwindungsAnisotropieBereich)
                 {
                     case ESchwindungsAnisotropieBereich.OhneKleiner0Komma5Prozent:
-                        return (int?)2;
+                        return 2;
                     case ESchwindungsAnisotropieBereich.OhneGroesser0Komma5ProzentMax10Prozent:
-                        return (int?)1;
+                        return 1;
                     case ESchwindungsAnisotropieBereich.OhneGroesser0Komma5ProzentGroesser10Prozent:
-                        return (int?)2;
+                        return 2;
                 }
             }
             else if (_schwindungsAnisotropieGruppe == ESchwindungsAnisotropieGruppe.Mit)
@@ -129,9 +129,9 @@ namespace PolTolerances.Domain
                 switch (_schwindungsAnisotropieBereich)
                 {
                     case ESchwindungsAnisotropieBereich.MitKleiner0Komma5Prozent:
-                        return (int?)3;
+                        return 3;
                     case ESchwindungsAnisotropieBereich.MitGroesserGleich0Komma5Prozent:
-                        return (int?)3;
+                        return 3;
                 }
             }
 

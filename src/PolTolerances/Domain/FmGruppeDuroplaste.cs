@@ -79,9 +79,9 @@ namespace PolTolerances.Domain
                 return null;
 
             if ((bool)_verarbeitungsSchwindungKleiner0Komma5Prozent)
-                return (int?)0;
+                return 0;
             else
-                return (int?)1;
+                return 1;
         }
 
         public override int? BewertungSchwindungsunterschiede()
@@ -93,26 +93,26 @@ namespace PolTolerances.Domain
                 return null;
 
             if ((bool)_verarbeitungsSchwindungKleiner0Komma5Prozent)
-                return (int?)2;
+                return 2;
             else if (!(bool)_verarbeitungsSchwindungKleiner0Komma5Prozent)
                 switch ((EDuroplasteSchwindungUnterschiede)_schwindUnterschiedeBeiGroesser0Komma5Prozent)
                 {
                     case EDuroplasteSchwindungUnterschiede.Ca10Prozent:
                         return 1;
                     case EDuroplasteSchwindungUnterschiede.Ca20Prozent:
-                        return (int?)2;
+                        return 2;
                     case EDuroplasteSchwindungUnterschiede.GroesserGleich30Prozent:
-                        return (int?)3;
+                        return 3;
                 }
             else
-                return (int?)2;
+                return 2;
 
             return null;
         }
 
         public override int? BewertungDerFormstoffSteifigkeit()
         {
-            return (int?)1;
+            return 1;
         }
 
         public override int? BewertungFertigungsverfahren()
@@ -122,8 +122,8 @@ namespace PolTolerances.Domain
                 return null;
 
             if (_fertigungsVerfahren == EFertigungsVerfahren.Formpressen)
-                return (int?)2;
-            return (int?)1;
+                return 2;
+            return 1;
         }
 
         public override List<string> EntscheidungenAsStringItems()

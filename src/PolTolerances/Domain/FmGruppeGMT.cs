@@ -48,12 +48,12 @@ namespace PolTolerances.Domain
 
         public override int? BewertungDerFormstoffSteifigkeit()
         {
-            return (int?)1;
+            return 1;
         }
 
         public override int? BewertungFertigungsverfahren()
         {
-            return (int?)2;
+            return 2;
         }
 
         public override int? BewertungRechenwertVerarbeitungsSchwindung()
@@ -63,9 +63,9 @@ namespace PolTolerances.Domain
                 return null;
 
             if ((bool)_verarbeitungsSchwindungKleiner0Komma5Prozent)
-                return (int?)0;
+                return 0;
             else
-                return (int?)1;
+                return 1;
         }
 
         public override int? BewertungSchwindungsunterschiede()
@@ -75,12 +75,12 @@ namespace PolTolerances.Domain
                 return null;
 
             if ((bool)_verarbeitungsSchwindungKleiner0Komma5Prozent)
-                return (int?)2;
+                return 2;
             else
             {
                 if (_schwindungsAnisotropieKannKompensiertWerden == null)
                     return null;
-                return _schwindungsAnisotropieKannKompensiertWerden == true ? (int?)1 : (int?)2;
+                return _schwindungsAnisotropieKannKompensiertWerden == true ? 1 : 2;
             }
         }
 

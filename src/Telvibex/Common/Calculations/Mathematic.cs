@@ -4,37 +4,27 @@ namespace Telvibex.Common.Calculations
 {
     public abstract class Mathematic
     {
-        public static int? Round(int? value, int i)
+        public static int? Round(int? value, int factor)
         {
             if (!value.HasValue) return null;
 
-            int factor = i;
-            double multiplier = 1.0;
+            int? roundedNumber = (int?)Math.Round((double)value / factor, MidpointRounding.AwayFromZero);
 
-            int? reference = (int?)(multiplier * value);
-            int? roundedNumber = (int?)Math.Round((double)reference / (double)factor, MidpointRounding.AwayFromZero);
-            var result = roundedNumber * i;
-
-            return result;
+            return roundedNumber * factor;
         }
 
-        public static double? Round(double? value, int i)
+        public static double? Round(double? value, int decimals)
         {
-            return value.HasValue ? Math.Round(value.Value, i) : (double?)null;
+            return value.HasValue ? Math.Round(value.Value, decimals) : (double?)null;
         }
 
-        public static long? Round(long? value, int i)
+        public static long? Round(long? value, int factor)
         {
             if (!value.HasValue) return null;
 
-            int factor = i;
-            double multiplier = 1.0;
+            long? roundedNumber = (long?)Math.Round((double)value / factor, MidpointRounding.AwayFromZero);
 
-            double? reference = multiplier * value;
-            long? roundedNumber = (long?)Math.Round((double)reference / (double)factor, MidpointRounding.AwayFromZero);
-            var result = roundedNumber * i;
-
-            return result;
+            return roundedNumber * factor;
         }
     }
 }

@@ -42,55 +42,47 @@ namespace GallaVex.Domain.Passmaß
             ToleranzMasz bezugsteilToleranzMaß,
             ToleranzMasz formTeilToleranzMaß,
             out double? kleinstSpielOderÜbermaß,
-            out double? größstSpielOderÜbermaß)
+            out double? größtSpielOderÜbermaß)
         {
             kleinstSpielOderÜbermaß = null;
-            größstSpielOderÜbermaß = null;
+            größtSpielOderÜbermaß = null;
 
             if (bezugsteilToleranzMaß == null || formTeilToleranzMaß == null)
             {
                 return;
             }
 
-            double? bz_min, bz_max;
+            var formteilMin = formTeilToleranzMaß.Mittenmaß - formTeilToleranzMaß.Abmaß;
+            var formteilMax = formTeilToleranzMaß.Mittenmaß + formTeilToleranzMaß.Abmaß;
 
-            double? f_Mi = formTeilToleranzMaß.Mittenmaß;
-            double? f_Ab = formTeilToleranzMaß.Abmaß;
-
-            var formteilMin = f_Mi - f_Ab;
-            var formteilMax = f_Mi + f_Ab;
-
-            double? bz_Mi = bezugsteilToleranzMaß.Mittenmaß;
-            double? bz_Ab = bezugsteilToleranzMaß.Abmaß;
-
-            bz_min = bz_Mi - bz_Ab;
-            bz_max = bz_Mi + bz_Ab;
+            var bezugsteilMin = bezugsteilToleranzMaß.Mittenmaß - bezugsteilToleranzMaß.Abmaß;
+            var bezugsteilMax = bezugsteilToleranzMaß.Mittenmaß + bezugsteilToleranzMaß.Abmaß;
 
 
             if (istSpielPassung)
             {
                 if (bezugsTeilmaßIstUmschließendesMaß)
                 {
-                    kleinstSpielOderÜbermaß = bz_min - formteilMax;
-                    größstSpielOderÜbermaß = bz_max - formteilMin;
+                    kleinstSpielOderÜbermaß = bezugsteilMin - formteilMax;
+                    größtSpielOderÜbermaß = bezugsteilMax - formteilMin;
                 }
                 else
                 {
-                    kleinstSpielOderÜbermaß = formteilMin - bz_max;
-                    größstSpielOderÜbermaß = formteilMax - bz_min;
+                    kleinstSpielOderÜbermaß = formteilMin - bezugsteilMax;
+                    größtSpielOderÜbermaß = formteilMax - bezugsteilMin;
                 }
             }
             else
             {
                 if (bezugsTeilmaßIstUmschließendesMaß)
                 {
-                    kleinstSpielOderÜbermaß = formteilMin - bz_max;
-                    größstSpielOderÜbermaß = formteilMax - bz_min;
+                    kleinstSpielOderÜbermaß = formteilMin - bezugsteilMax;
+                    größtSpielOderÜbermaß = formteilMax - bezugsteilMin;
                 }
                 else
                 {
-                    kleinstSpielOderÜbermaß = bz_min - formteilMax;
-                    größstSpielOderÜbermaß = bz_max - formteilMin;
+                    kleinstSpielOderÜbermaß = bezugsteilMin - formteilMax;
+                    größtSpielOderÜbermaß = bezugsteilMax - formteilMin;
                 }
             }
         }
@@ -276,7 +268,7 @@ namespace GallaVex.Domain.Passmaß
         }
 
         /// <summary>
-        /// Ereignissmehtode, die angehängt wird, sobald ein Bezugsmaß vom Domain-Typ eingestellt/gewechselt wird.
+        /// Ereignismethode, die angehängt wird, sobald ein Bezugsmaß vom Domain-Typ eingestellt/gewechselt wird.
         /// </summary>
         public virtual void BezugsteilMaßOnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
@@ -289,14 +281,14 @@ namespace GallaVex.Domain.Passmaß
 
         private ToleranzmaßInfo CreateResultToleranzMaßInfo(double größtMaß, double kleinstMaß, ETypeOfMaszbezugsSystem typeOfMaszbezugsSystem)
         {
-            var abmaßGesamt = größtMaß - kleinstMaß;
-            var mittenmaßGesamt = (kleinstMaß + größtMaß) / 2.0;
-            var abmaß = abmaßGesamt / 2.0;
+            var toleranz = größtMaß - kleinstMaß;
+            var mittenmaß = (kleinstMaß + größtMaß) / 2.0;
+            var abmaß = toleranz / 2.0;
 
             return new ToleranzmaßInfo
             {
                 Abmaß = abmaß,
-                Mittenmaß = mittenmaßGesamt,
+                Mittenmaß = mittenmaß,
                 TypeOfMaßbezugsSystem = typeOfMaszbezugsSystem
             };
         }
@@ -332,11 +324,11 @@ namespace GallaVex.Domain.Passmaß
 
             if (minMaxErrechnet)
             {
-                var calcRs = CreateResultToleranzMaßInfo(maß_kt_max, maß_kt_min, DmBezugsteilMaß.ToleranzMasz.TypeOfMaßBezugsSystem);
+                var resultMaßInfo = CreateResultToleranzMaßInfo(maß_kt_max, maß_kt_min, DmBezugsteilMaß.ToleranzMasz.TypeOfMaßBezugsSystem);
 
-                DmResultMaßFormteil.Mittenmaß = calcRs.Mittenmaß;
-                DmResultMaßFormteil.Abmaß = calcRs.Abmaß;
-                DmResultMaßFormteil.TypeOfMaßBezugsSystem = calcRs.TypeOfMaßbezugsSystem;
+                DmResultMaßFormteil.Mittenmaß = resultMaßInfo.Mittenmaß;
+                DmResultMaßFormteil.Abmaß = resultMaßInfo.Abmaß;
+                DmResultMaßFormteil.TypeOfMaßBezugsSystem = resultMaßInfo.TypeOfMaßbezugsSystem;
             }
         }
 

@@ -47,16 +47,16 @@ namespace GallaVex.Domain.Passmaß
         {   
             base.UpdateTransformierteSpielÜbermaße();
 
-            DmToleranzMasz awbDmBezugsteilMaß, awbDmFormteilMaß;
+            DmToleranzMasz dmBezugsteilMaß, dmFormteilMaß;
             if (DmTransformiertesBezugsteilMaß.TypeOfMaßBezugsSystem == ETypeOfMaszbezugsSystem.Gt10Abf)
             {
-                GetAbfDomainMaßeFürPassung(this, out awbDmBezugsteilMaß, out awbDmFormteilMaß);    
+                GetAbfDomainMaßeFürPassung(this, out dmBezugsteilMaß, out dmFormteilMaß);    
             }
             else
             {
                 if (DmTransformiertesBezugsteilMaß.TypeOfMaßBezugsSystem == ETypeOfMaszbezugsSystem.Gt20Awb)
                 {
-                    GetAwbDomainMaßeFürPassung(this, out awbDmBezugsteilMaß, out awbDmFormteilMaß);    
+                    GetAwbDomainMaßeFürPassung(this, out dmBezugsteilMaß, out dmFormteilMaß);    
                 }
                 else
                 {
@@ -64,16 +64,12 @@ namespace GallaVex.Domain.Passmaß
                 }
             }
             
-            Calculations.Calculations.CalcPassungsAngaben(BezugsTeilIstDasUmschließendeTeil, IsSpielPassung, awbDmBezugsteilMaß?.ToleranzMasz, awbDmFormteilMaß?.ToleranzMasz,
-                                                          out double? keepTransformiertesGrößtSpielOderÜbermaß, out double? keepTransformiertesKleinstSpielOderÜbermaß);
-            Transformiertes_GrößtSpielOderÜbermaß = keepTransformiertesGrößtSpielOderÜbermaß;
-            Transformiertes_KleinstSpielOderÜbermaß = keepTransformiertesKleinstSpielOderÜbermaß;
+            Calculations.Calculations.CalcPassungsAngaben(BezugsTeilIstDasUmschließendeTeil, IsSpielPassung, dmBezugsteilMaß?.ToleranzMasz, dmFormteilMaß?.ToleranzMasz,
+                                                          out double? transformiertesGrößtSpielOderÜbermaß, out double? transformiertesKleinstSpielOderÜbermaß);
+            Transformiertes_GrößtSpielOderÜbermaß = transformiertesGrößtSpielOderÜbermaß;
+            Transformiertes_KleinstSpielOderÜbermaß = transformiertesKleinstSpielOderÜbermaß;
 
-            double spiel_ÜbermaßFactor = 0.5;
-            double? spiel_ÜbermaßResult = (keepTransformiertesGrößtSpielOderÜbermaß + keepTransformiertesKleinstSpielOderÜbermaß);
-            Transformiertes_MittleresSpielOderÜbermaß = spiel_ÜbermaßResult is null
-                                                            ? null
-                                                            : spiel_ÜbermaßFactor * spiel_ÜbermaßResult;
+            Transformiertes_MittleresSpielOderÜbermaß = 0.5 * (transformiertesGrößtSpielOderÜbermaß + transformiertesKleinstSpielOderÜbermaß);
         }
 
         public double? Transformiertes_MittleresSpielOderÜbermaß

@@ -154,13 +154,13 @@ namespace GallaVex.Calculations {
         public static double? CalcWaermeDehnzahlByEmodul(double? eModul) {
             if (eModul == null) return null;
 
-            double temporaryValue = Math.Log(eModul.Value, Math.E);
+            double lnEModul = Math.Log(eModul.Value, Math.E);
 
             if(eModul > 1200) { 
-              return  0.002 * Math.Pow(Math.E, -0.4 * temporaryValue) *1000000;
+              return  0.002 * Math.Pow(Math.E, -0.4 * lnEModul) *1000000;
             }
            
-            return 0.00004 * (10 - temporaryValue) *1000000;
+            return 0.00004 * (10 - lnEModul) *1000000;
         }
 
         public static double? CalcWaermeDehnzahlByShoreHaerte(int? shoreHaerte, bool isDShoreHärte) {

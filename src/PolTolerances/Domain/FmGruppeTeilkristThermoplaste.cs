@@ -112,17 +112,17 @@ namespace PolTolerances.Domain
             int rechenwert;
             if (_formmasseMitFuellUndVerstaerkungsStoffe == false)
             {
-                var rechenwertVerarbeitungsschwindigung = BewertungRechenwertVerarbeitungsSchwindungFormmasseOhneFuellUndVerstStoffe();
-                if (rechenwertVerarbeitungsschwindigung == null)
+                var rechenwertVerarbeitungsschwindung = BewertungRechenwertVerarbeitungsSchwindungFormmasseOhneFuellUndVerstStoffe();
+                if (rechenwertVerarbeitungsschwindung == null)
                     return null;
-                rechenwert = rechenwertVerarbeitungsschwindigung.Value;
+                rechenwert = rechenwertVerarbeitungsschwindung.Value;
             }
             else
             {
-                var rechenwertVerarbeitungsschwindigung = BewertungRechenwertVerarbeitungsSchwindungFormmasseMitFuellUndVerstStoffe();
-                if (rechenwertVerarbeitungsschwindigung == null || rechenwertVerarbeitungsschwindigung.Value == 0)
-                    return rechenwertVerarbeitungsschwindigung;
-                rechenwert = rechenwertVerarbeitungsschwindigung.Value;
+                var rechenwertVerarbeitungsschwindung = BewertungRechenwertVerarbeitungsSchwindungFormmasseMitFuellUndVerstStoffe();
+                if (rechenwertVerarbeitungsschwindung == null || rechenwertVerarbeitungsschwindung.Value == 0)
+                    return rechenwertVerarbeitungsschwindung;
+                rechenwert = rechenwertVerarbeitungsschwindung.Value;
             }
 
             if (!_isSchwindungsUnterschiedeGroesser10Prozent.HasValue)

@@ -59,10 +59,10 @@ namespace PolTolerances.Shared.Ui.ViewModels.Zuordnungshilfe
         {
             base.MapFormmasseGruppeData(source);
             if (source is FmGruppeGMT == false) return;
-            FmGruppeGMT test = source as FmGruppeGMT;
-            FertigungsVerfahren = test.FertigungsVerfahren;
-            VerarbeitungsSchwindungKleiner0Komma5Prozent = test.VerarbeitungsSchwindungKleiner0Komma5Prozent;
-            SchwindungsAnisotropieKannKompensiertWerden = test.SchwindungsAnisotropieKannKompensiertWerden;
+            FmGruppeGMT fmGruppe = source as FmGruppeGMT;
+            FertigungsVerfahren = fmGruppe.FertigungsVerfahren;
+            VerarbeitungsSchwindungKleiner0Komma5Prozent = fmGruppe.VerarbeitungsSchwindungKleiner0Komma5Prozent;
+            SchwindungsAnisotropieKannKompensiertWerden = fmGruppe.SchwindungsAnisotropieKannKompensiertWerden;
         }
 
     }

@@ -20,9 +20,9 @@ namespace PolTolerances.Shared.Ui.ViewModels.Zuordnungshilfe
         {
             base.MapFormmasseGruppeData(source);
             if (source is FmGruppeLCP == false) return;
-            FmGruppeLCP test = source as FmGruppeLCP;
-            VerarbeitungsSchwindungKleiner0Komma5Prozent = test.VerarbeitungsSchwindungKleiner0Komma5Prozent;
-            SchwindungsAnisotropieKannKompensiertWerden = test.SchwindungsAnisotropieKannKompensiertWerden;
+            FmGruppeLCP fmGruppe = source as FmGruppeLCP;
+            VerarbeitungsSchwindungKleiner0Komma5Prozent = fmGruppe.VerarbeitungsSchwindungKleiner0Komma5Prozent;
+            SchwindungsAnisotropieKannKompensiertWerden = fmGruppe.SchwindungsAnisotropieKannKompensiertWerden;
          }
 
         public bool? SchwindungsAnisotropieKannKompensiertWerden

@@ -18,13 +18,13 @@ namespace PolTolerances.Shared.Ui.ViewModels.Zuordnungshilfe
         {
             base.MapFormmasseGruppeData(source);
             if (source is FmGruppeTeilkristThermoplaste == false) return;
-            FmGruppeTeilkristThermoplaste test = source as FmGruppeTeilkristThermoplaste;
-            IsMitFuellUndVerstaerkungsStoffe = test.FormmasseMitFuellUndVerstaerkungsStoffe;
-            IsEModulGroesserGleich1200 = test.IsEModulGroesserGleich1200;
-            VerarbeitungsSchwindungOhneFuellUndVerstStoffe = test.VerarbeitungsSchindungOhneFuellUndVerstStoffe;
-            IsSchwindungsUnterschiedeGroesser10Prozent = test.IsSchwindungsUnterschiedeGroesser10Prozent;
-            IsMaxVerarbeitungsSchwindungGroesser0Komma5 = test.MaxVerarbeitungsSchwindungGroesser0Komma5;
-            IsSchwindungsanisotropieNichtNennenswert = test.IsSchwindungsanisotropieNichtNennenswert;
+            FmGruppeTeilkristThermoplaste fmGruppe = source as FmGruppeTeilkristThermoplaste;
+            IsMitFuellUndVerstaerkungsStoffe = fmGruppe.FormmasseMitFuellUndVerstaerkungsStoffe;
+            IsEModulGroesserGleich1200 = fmGruppe.IsEModulGroesserGleich1200;
+            VerarbeitungsSchwindungOhneFuellUndVerstStoffe = fmGruppe.VerarbeitungsSchindungOhneFuellUndVerstStoffe;
+            IsSchwindungsUnterschiedeGroesser10Prozent = fmGruppe.IsSchwindungsUnterschiedeGroesser10Prozent;
+            IsMaxVerarbeitungsSchwindungGroesser0Komma5 = fmGruppe.MaxVerarbeitungsSchwindungGroesser0Komma5;
+            IsSchwindungsanisotropieNichtNennenswert = fmGruppe.IsSchwindungsanisotropieNichtNennenswert;
         }
 
         public bool CanVisibleInputsSchwindungsUnterschiede

@@ -18,10 +18,10 @@ namespace PolTolerances.Shared.Ui.ViewModels.Zuordnungshilfe
         {
             base.MapFormmasseGruppeData(source);
             if (source is FmGruppeWeichelastischeTpUndTpe == false) return;
-            FmGruppeWeichelastischeTpUndTpe test = source as FmGruppeWeichelastischeTpUndTpe;
-            IsVerarbeitungsSchwindungGroesserGleich1Komma5Prozent = test.IsVerarbeitungsSchwindungGroesserGleich1Komma5Prozent;
-            IsSchwindungsanisotropieNennenswert = test.IsSchwindungsanisotropieNennenswert;
-            Haerte = test.Haerte;
+            FmGruppeWeichelastischeTpUndTpe fmGruppe = source as FmGruppeWeichelastischeTpUndTpe;
+            IsVerarbeitungsSchwindungGroesserGleich1Komma5Prozent = fmGruppe.IsVerarbeitungsSchwindungGroesserGleich1Komma5Prozent;
+            IsSchwindungsanisotropieNennenswert = fmGruppe.IsSchwindungsanisotropieNennenswert;
+            Haerte = fmGruppe.Haerte;
         }
 
         public FormmasseGruppe.EHaerte? Haerte

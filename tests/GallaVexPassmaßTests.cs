@@ -49,8 +49,21 @@ namespace PolTolerances.Tests
             Assert.Equal(12.16, passmaß.DmResultMaßFormteil.Mittenmaß.Value, 9);
             passmaß.BezugsTeilIstDasUmschließendeTeil = true;
 
+            names.Clear();
             passmaß.IsSpielPassung = false;
             Assert.Equal(12.16, passmaß.DmResultMaßFormteil.Mittenmaß.Value, 9);
+            Assert.Contains(nameof(PassmaßBase.KleinstSpielOderÜbermaßText), names);
+            Assert.Contains(nameof(PassmaßBase.MittleresSpielOderÜbermaßText), names);
+            Assert.Contains(nameof(PassmaßBase.DmResultMaßFormteil), names);
+
+            // Ein neues Bezugsteilmaß 15 ± 0,05 ersetzt das alte: Welle 15,07 ... 15,25
+            var altesMaß = passmaß.DmBezugsteilMaß;
+            passmaß.DmBezugsteilMaß = new DmToleranzMasz(new ToleranzMasz(ETypeOfMaszbezugsSystem.Abf, false) { Mittenmaß = 15, Abmaß = 0.05 }, DmToleranzMasz.ETypeOfMaßBezug.BasisMaß);
+            Assert.Equal(15.16, passmaß.DmResultMaßFormteil.Mittenmaß.Value, 9);
+            names.Clear();
+            altesMaß.Mittenmaß = 20;
+            Assert.Empty(names);
+            Assert.Equal(15.16, passmaß.DmResultMaßFormteil.Mittenmaß.Value, 9);
         }
 
         [Fact]

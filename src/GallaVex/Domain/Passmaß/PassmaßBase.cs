@@ -131,10 +131,16 @@ namespace GallaVex.Domain.Passmaß
             get => _domainBezugsteilMaß;
             set
             {
+                var altesBezugsteilMaß = _domainBezugsteilMaß;
                 if (SetField(ref _domainBezugsteilMaß, value))
                 {
-                    _domainBezugsteilMaß.PropertyChanged -= BezugsteilMaßOnPropertyChanged;
+                    if (altesBezugsteilMaß != null)
+                    {
+                        altesBezugsteilMaß.PropertyChanged -= BezugsteilMaßOnPropertyChanged;
+                    }
                     _domainBezugsteilMaß.PropertyChanged += BezugsteilMaßOnPropertyChanged;
+                    Calc_SpielOderÜbermaß_UpdateResultMaß();
+                    OnPropertyChanged(nameof(DmResultMaßFormteil));
                 }
             }
         }
@@ -218,7 +224,10 @@ namespace GallaVex.Domain.Passmaß
                 _passung.IsSpielPassung = value;
                 Calc_SpielOderÜbermaß_UpdateResultMaß();
                 OnPropertyChanged(nameof(GrößtSpielOderÜbermaßText));
+                OnPropertyChanged(nameof(KleinstSpielOderÜbermaßText));
+                OnPropertyChanged(nameof(MittleresSpielOderÜbermaßText));
                 OnPropertyChanged(nameof(TypeOfPassungAsText));
+                OnPropertyChanged(nameof(DmResultMaßFormteil));
             }
         }
 
